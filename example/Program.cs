@@ -19,11 +19,16 @@ public static class Program
 			Run(line);
 	}
 
+	static Program()
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Engine.SceneLoader = Build;
+	}
+
 	/// <summary>Runs one command line; an error is printed and the run goes on.</summary>
 	public static void Run(string line)
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		Engine.SceneLoader = Build;
 		string[] w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		try
 		{
@@ -135,8 +140,6 @@ public static class Program
 		return go;
 	}
 
-	static T With<T>(GameObject go) where T : Component, new() => go.AddComponent<T>();
-
 	static BoxCollider Box(GameObject go, bool trigger = false)
 	{
 		var box = go.AddComponent<BoxCollider>();
@@ -160,9 +163,9 @@ public static class Program
 		return go;
 	}
 
-	static Camera MainCamera() => With<Camera>(Make("camera", 0, 0, -10, "MainCamera"));
+	static Camera MainCamera() => Make("camera", 0, 0, -10, "MainCamera").AddComponent<Camera>();
 
-	static Text Label(string name) => With<Text>(Make(name));
+	static Text Label(string name) => Make(name).AddComponent<Text>();
 
 	static void Level()
 	{
@@ -170,39 +173,39 @@ public static class Program
 
 		Box(Make("table", 0, 0, 0.7f, layer: 8)).size = new Vector3(20, 12, 0.2f);
 		var cross = Make("cross", 0, 0, 0.6f);
-		With<CrossRotating>(cross);
+		cross.AddComponent<CrossRotating>();
 		var plane = Make("VerticalPlane", 0, 0, 0.6f, layer: 9);
-		With<MeshRenderer>(plane);
+		plane.AddComponent<MeshRenderer>();
 		Box(plane).size = new Vector3(40, 40, 0.01f);
-		var controls = With<Controls_Multitouch_new>(Make("controls"));
+		var controls = Make("controls").AddComponent<Controls_Multitouch_new>();
 		controls.cross = cross;
 		controls.VerticalPlane = plane;
-		controls.LinesToCross = Enumerable.Range(0, 11).Select(i => With<LineRenderer>(Make("line" + i))).ToArray();
-		controls.Springs = Enumerable.Range(0, 11).Select(i => With<ConfigurableJoint>(Make("spring" + i))).ToArray();
+		controls.LinesToCross = Enumerable.Range(0, 11).Select(i => Make("line" + i).AddComponent<LineRenderer>()).ToArray();
+		controls.Springs = Enumerable.Range(0, 11).Select(i => Make("spring" + i).AddComponent<ConfigurableJoint>()).ToArray();
 
 		var heart = Thing("heart", -4, 2);
-		With<MeshRenderer>(heart).material.SetColor("_EmissionColor", Color.red);
-		var placer = With<OrganAutoPlacer>(heart);
+		heart.AddComponent<MeshRenderer>().material.SetColor("_EmissionColor", Color.red);
+		var placer = heart.AddComponent<OrganAutoPlacer>();
 		placer.Place = Make("heartPlace", -4, -2, 0.6f).transform;
 		placer.Distance = 1.5f;
 		var heartCopy = Make("heartCopy", -4, 4);
-		With<MeshRenderer>(heartCopy);
-		With<MaterialColorCopier>(heartCopy).Reference = heart;
+		heartCopy.AddComponent<MeshRenderer>();
+		heartCopy.AddComponent<MaterialColorCopier>().Reference = heart;
 		var liver = Thing("liver", -2, 2);
-		With<MeshRenderer>(liver);
+		liver.AddComponent<MeshRenderer>();
 		Thing("history", 0, 2, "MedicalHistory");
-		With<InstrumentToTop>(Thing("scalpel", 2, 2, "inst"));
+		Thing("scalpel", 2, 2, "inst").AddComponent<InstrumentToTop>();
 
 		var head = Thing("head", 4, 2, kinematic: true);
-		var headBehaviour = With<HeadBehaviour>(head);
+		var headBehaviour = head.AddComponent<HeadBehaviour>();
 		headBehaviour.EyesOpen = new Texture { name = "EyesOpen" };
 		headBehaviour.EyesClose = new Texture { name = "EyesClose" };
-		With<MeshRenderer>(head);
+		head.AddComponent<MeshRenderer>();
 		var mask = Thing("mask", 6, 2);
 
-		var missionController = With<MissionController>(Make("missionController"));
+		var missionController = Make("missionController").AddComponent<MissionController>();
 		missionController.mission = Enumerable.Range(1, 10).Select(i => {
-			var mission = With<gMission>(Make("mission" + i));
+			var mission = Make("mission" + i).AddComponent<gMission>();
 			mission.MaskRequired = i % 2 == 1;
 			mission.CorrectOrgans.Add(heart);
 			mission.WrongOrgans.Add(liver);
@@ -211,42 +214,44 @@ public static class Program
 		}).ToArray();
 
 		var maskZone = Make("maskZone", 4, 3.5f);
-		var connection = With<MaskConnection>(maskZone);
+		var connection = maskZone.AddComponent<MaskConnection>();
 		connection.mask = mask;
 		connection.mc = missionController;
-		connection.mr = With<MeshRenderer>(maskZone);
+		connection.mr = maskZone.AddComponent<MeshRenderer>();
 		connection.Head = head;
 		Box(maskZone, true);
 
-		With<HealsAndBombs>(Thing("person", 0, -3, "person", true)).GetComponent<BoxCollider>().size = new Vector3(6, 1, 1);
+		var person = Thing("person", 0, -3, "person", true);
+		person.GetComponent<BoxCollider>().size = new Vector3(6, 1, 1);
+		person.AddComponent<HealsAndBombs>();
 		foreach (var (name, x, y, tag) in new[] { ("healthPack", -6, -3, "HealthPack"), ("healthMini", -6, -1, "HealthMini"), ("burgerBomb", 6, -3, "BurgerBomb") })
 		{
 			var item = Thing(name, x, y, tag);
 			item.GetComponent<BoxCollider>().isTrigger = true;
-			With<MeshRenderer>(item);
+			item.AddComponent<MeshRenderer>();
 		}
 
 		var intestine = Make("intestine", -2, -1);
 		Body(intestine, true);
-		var colorization = With<IntestineColorization>(intestine);
-		colorization.Rend = With<MeshRenderer>(intestine);
+		var colorization = intestine.AddComponent<IntestineColorization>();
+		colorization.Rend = intestine.AddComponent<MeshRenderer>();
 		colorization.TargetColor = Color.red;
-		With<IntestineRopeKinematic>(intestine).IntRopeRB = new[] { Body(Make("rope0"), true), Body(Make("rope1"), true) };
+		intestine.AddComponent<IntestineRopeKinematic>().IntRopeRB = new[] { Body(Make("rope0"), true), Body(Make("rope1"), true) };
 		var skull = Make("skull", 2, -1);
 		Body(skull, true);
-		With<HairIsNotKinematicAnymore>(skull).Hair_rb = new[] { Body(Make("hair0"), true), Body(Make("hair1")) };
+		skull.AddComponent<HairIsNotKinematicAnymore>().Hair_rb = new[] { Body(Make("hair0"), true), Body(Make("hair1")) };
 
-		With<ElectricSawRotating>(Make("saw"));
-		With<ExplosionSphereGrow>(Make("explosion"));
-		With<Destroyer>(Make("smoke")).life = 1;
+		Make("saw").AddComponent<ElectricSawRotating>();
+		Make("explosion").AddComponent<ExplosionSphereGrow>();
+		Make("smoke").AddComponent<Destroyer>().life = 1;
 		var grid = Make("grid");
-		var colorizator = With<GridColorizator>(grid);
-		colorizator.meshRenderer = With<MeshRenderer>(grid);
+		var colorizator = grid.AddComponent<GridColorizator>();
+		colorizator.meshRenderer = grid.AddComponent<MeshRenderer>();
 		colorizator.Transparent = Color.clear;
 
 		foreach (var sound in new[] { "sndDeath", "ambient_hospital", "breath", "monster_near" })
-			With<AudioSource>(Make(sound));
-		var gm = With<GameManager>(Make("GameManager"));
+			Make(sound).AddComponent<AudioSource>();
+		var gm = Make("GameManager").AddComponent<GameManager>();
 		gm.CurrentScene = 1;
 		gm.cam = camera;
 		gm.gameTimeText = Label("gameTimeText");
@@ -272,8 +277,8 @@ public static class Program
 	static void Brain()
 	{
 		MainCamera();
-		var dragger = With<DragRigidbodyBrainScene>(Make("dragger"));
-		With<HeadZone>(Make("headZone")).dragger = dragger;
+		var dragger = Make("dragger").AddComponent<DragRigidbodyBrainScene>();
+		Make("headZone").AddComponent<HeadZone>().dragger = dragger;
 		Thing("brainScalpel", 2, 0, "inst");
 		Thing("mashinka", -2, 0, "mashinka");
 	}

@@ -120,8 +120,9 @@ namespace UnityEngine
 		static void Contact((BoxCollider a, BoxCollider b) pair, string phase)
 		{
 			bool trigger = pair.a.isTrigger || pair.b.isTrigger;
-			Tell(pair.a, pair.b, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger);
-			Tell(pair.b, pair.a, trigger ? "OnTrigger" + phase : "OnCollision" + phase, trigger);
+			string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
+			Tell(pair.a, pair.b, message, trigger);
+			Tell(pair.b, pair.a, message, trigger);
 		}
 
 		static void Tell(Collider me, Collider other, string message, bool trigger)
