@@ -155,11 +155,11 @@ public static class Program
 	}
 
 	/// <summary>A draggable thing: a Rigidbody and a box.</summary>
-	static GameObject Thing(string name, float x, float y, string tag = "Untagged", bool kinematic = false)
+	static GameObject Thing(string name, float x, float y, string tag = "Untagged", bool kinematic = false, bool trigger = false)
 	{
 		var go = Make(name, x, y, 0, tag);
 		Body(go, kinematic);
-		Box(go);
+		Box(go, trigger);
 		return go;
 	}
 
@@ -225,11 +225,7 @@ public static class Program
 		person.GetComponent<BoxCollider>().size = new Vector3(6, 1, 1);
 		person.AddComponent<HealsAndBombs>();
 		foreach (var (name, x, y, tag) in new[] { ("healthPack", -6, -3, "HealthPack"), ("healthMini", -6, -1, "HealthMini"), ("burgerBomb", 6, -3, "BurgerBomb") })
-		{
-			var item = Thing(name, x, y, tag);
-			item.GetComponent<BoxCollider>().isTrigger = true;
-			item.AddComponent<MeshRenderer>();
-		}
+			Thing(name, x, y, tag, trigger: true).AddComponent<MeshRenderer>();
 
 		var intestine = Make("intestine", -2, -1);
 		Body(intestine, true);

@@ -100,6 +100,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<T> All<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToArray();
 
+		/// <summary>Checked as each one is reached, so a behaviour disabled earlier in the loop is skipped.</summary>
 		static IEnumerable<MonoBehaviour> Live() => All<MonoBehaviour>().Where(Alive);
 
 		internal static bool Alive(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf && !b.destroyed;
@@ -107,8 +108,7 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (var b in Live())
-				if (Alive(b))
-					Send(b, message);
+				Send(b, message);
 		}
 
 		/// <summary>Calls a script's message by name; an error is logged and the frame goes on, as in Unity.</summary>

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine: its vectors, rotations, colours and maths, printed as Unity 5 prints them.
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -16,7 +17,7 @@ namespace UnityEngine
 
 		public static Vector2 zero => new Vector2(0, 0);
 
-		public override string ToString() => "(" + Mathf.Show(x, 1) + ", " + Mathf.Show(y, 1) + ")";
+		public override string ToString() => "(" + Mathf.Show(1, x, y) + ")";
 	}
 
 	public struct Vector3
@@ -47,7 +48,7 @@ namespace UnityEngine
 
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-		public override string ToString() => "(" + Mathf.Show(x, 1) + ", " + Mathf.Show(y, 1) + ", " + Mathf.Show(z, 1) + ")";
+		public override string ToString() => "(" + Mathf.Show(1, x, y, z) + ")";
 	}
 
 	public struct Quaternion
@@ -118,7 +119,7 @@ namespace UnityEngine
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
 
-		public override string ToString() => "(" + Mathf.Show(x, 1) + ", " + Mathf.Show(y, 1) + ", " + Mathf.Show(z, 1) + ", " + Mathf.Show(w, 1) + ")";
+		public override string ToString() => "(" + Mathf.Show(1, x, y, z, w) + ")";
 	}
 
 	public struct Color
@@ -145,7 +146,7 @@ namespace UnityEngine
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		public override string ToString() => "RGBA(" + Mathf.Show(r, 3) + ", " + Mathf.Show(g, 3) + ", " + Mathf.Show(b, 3) + ", " + Mathf.Show(a, 3) + ")";
+		public override string ToString() => "RGBA(" + Mathf.Show(3, r, g, b, a) + ")";
 	}
 
 	public static class Mathf
@@ -158,8 +159,9 @@ namespace UnityEngine
 		/// <summary>Halves go to the even number, as Unity's does.</summary>
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 
-		/// <summary>Fixed decimals in the invariant culture, with no minus before a zero.</summary>
-		internal static string Show(float f, int decimals) => (Math.Round(f, decimals) + 0.0).ToString("F" + decimals, CultureInfo.InvariantCulture);
+		/// <summary>Fixed decimals in the invariant culture, with no minus before a zero, joined by ", ".</summary>
+		internal static string Show(int decimals, params float[] values) =>
+			string.Join(", ", values.Select(f => (Math.Round(f, decimals) + 0.0).ToString("F" + decimals, CultureInfo.InvariantCulture)));
 	}
 
 	public static class Random

@@ -8,19 +8,17 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Holds what the scripts set; nothing is drawn.</summary>
+	/// <summary>Holds the colours and texture the scripts set; nothing is drawn, so offsets and keywords change nothing.</summary>
 	public class Material
 	{
 		Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		HashSet<string> keywords = new HashSet<string>();
 
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureScale = new Vector2(1, 1);
 
-		public void SetTextureOffset(string name, Vector2 offset) => offsets[name] = offset;
-		public void EnableKeyword(string keyword) => keywords.Add(keyword);
+		public void SetTextureOffset(string name, Vector2 offset) { }
+		public void EnableKeyword(string keyword) { }
 		public void SetColor(string name, Color value) => colors[name] = value;
 		public Color GetColor(string name) => colors.TryGetValue(name, out Color c) ? c : default;
 	}
