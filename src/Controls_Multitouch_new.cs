@@ -201,7 +201,8 @@ public class Controls_Multitouch_new : MonoBehaviour
 
 	/// <summary>
 	/// Began starts a tap and tries a pickup. Moved cancels the tap. Ended moves the cross if it
-	/// was a tap, then releases. The vertical plane renders only while some finger drags.
+	/// was a tap, then releases; Canceled only releases. The vertical plane renders only while some
+	/// finger drags.
 	/// </summary>
 	private void Update()
 	{
@@ -237,9 +238,9 @@ public class Controls_Multitouch_new : MonoBehaviour
 				
 			}
 
-			if (touch.phase == TouchPhase.Ended) {
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 				//если это нажатие по поверхности
-				if (tap [touch.fingerId]) {
+				if (tap [touch.fingerId] && touch.phase == TouchPhase.Ended) {
 					RaycastHit hit = new RaycastHit ();
 					
 					//если попал в поверхности

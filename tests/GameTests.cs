@@ -153,13 +153,17 @@ public class GameTests
 		touch 0 ended 680 540
 		get spring0 ConfigurableJoint.connectedBody
 		get line0 LineRenderer.enabled
+		touch 0 began 1147 727
+		touch 0 canceled 1147 727
+		get spring0 ConfigurableJoint.connectedBody
+		get cross Transform.position
 		touch 0 began 960 727
 		touch 0 stationary 960 727
 		touch 0 stationary 960 727
 		touch 0 stationary 960 727
 		get history Transform.rotation
-		""", "loaded scene 1", "heart", "True", "True", "(-3.2, 0.0, 0.6)", "(0.0, 0.1, 0.0, 1.0)", "null", "False",
-		"(0.0, 0.5, -0.1, 0.9)");
+		""", "loaded scene 1", "heart", "True", "True", "(-3.2, 0.0, 0.6)", "(0.0, 0.1, 0.0, 1.0)", "null", "False", "null",
+		"(0.0, 0.0, 0.6)", "(0.0, 0.5, -0.1, 0.9)");
 
 	[Fact]
 	public void TapMovesTheCross() => Expect("""
@@ -331,11 +335,14 @@ public class GameTests
 			touch 0 moved 866 550
 			wait 1
 			get mashinka Transform.position.y
+			touch 0 canceled 866 550
+			get dragger DragRigidbodyBrainScene.touchObj
 			""");
 		Assert.InRange(float.Parse(printed[1]), 4.15f, 4.25f);
 		Assert.Equal("(0.0, 0.0, 0.0)", printed[2]);
 		Assert.Equal("null", printed[3]);
 		Assert.InRange(float.Parse(printed[4]), 4.25f, 4.5f);
+		Assert.Equal("null", printed[5]);
 	}
 
 	[Fact]

@@ -32,7 +32,7 @@ namespace UnityStandardAssets.Utility
 				{
 					touchObj.GetComponent<Rigidbody>().position = ray.origin + ray.direction * distance;
 				}
-				if (touch.phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 				{
 					touchObj = null;
 				}
