@@ -52,16 +52,16 @@ public class MaskConnection : MonoBehaviour {
 			if (MaskIsOn == true)
 			{
 				gm.MaskIsOn = true;
-				// The fade direction flips each second. Once Time.time is 1 or more, Time.time %
-				// (int)Time.time is the fraction of the current second.
+				// The fade direction flips each second. Time.time % 1 is the fraction of the current
+				// second.
 				if (Time.time % 2 >= 1)
 				{
-					mr.material.color = Color.Lerp (Color.white, Color.green, Time.time % (int)Time.time);
+					mr.material.color = Color.Lerp (Color.white, Color.green, Time.time % 1);
 					
 				}
 				else
 				{
-					mr.material.color = Color.Lerp (Color.green, Color.white, Time.time % (int)Time.time);
+					mr.material.color = Color.Lerp (Color.green, Color.white, Time.time % 1);
 				}
 				// While on, the mask is frozen and snapped here every frame so it cannot be
 				// knocked off.
@@ -74,12 +74,12 @@ public class MaskConnection : MonoBehaviour {
 				gm.MaskIsOn = false;
 				if (Time.time % 2 >= 1)
 				{
-					mr.material.color = Color.Lerp (Color.white, Color.red, Time.time % (int)Time.time);
+					mr.material.color = Color.Lerp (Color.white, Color.red, Time.time % 1);
 					
 				}
 				else
 				{
-					mr.material.color = Color.Lerp (Color.red, Color.white, Time.time % (int)Time.time);
+					mr.material.color = Color.Lerp (Color.red, Color.white, Time.time % 1);
 				}
 			}
 		}

@@ -18,7 +18,7 @@ public class MaterialColorCopier : MonoBehaviour {
 		{
 			isMissionObject = true;
 			referenceRenderer = Reference.GetComponent<Renderer>();
-			referenceRenderer.material.EnableKeyword("_EmissionColor");
+			referenceRenderer.material.EnableKeyword("_EMISSION");
 		}
 		MyRenderer = this.GetComponent<Renderer>();
 	}
