@@ -150,8 +150,8 @@ public class GameManager : MonoBehaviour
 		// At most one splat every 2 s, and each splat is removed after 5 s.
 		if (BloodTimer < 0)
 		{
-			GameObject thing2 = (GameObject)Instantiate(BloodSplat, pos, Quaternion.identity);
-			Destroy(thing2, 5.0f);
+			GameObject splat = (GameObject)Instantiate(BloodSplat, pos, Quaternion.identity);
+			Destroy(splat, 5.0f);
 			BloodTimer = 2f;
 		}
 	}
