@@ -99,7 +99,7 @@ public class GameManager : MonoBehaviour
 		SpawnBuyedObjects();
 		// Each saved syringe adds 500 ml once; 2 syringes give 6000 ml. The count is then zeroed
 		// so it is not spent again.
-		bloodLevel = StartBloodLevel + ((float)(PlayerPrefs.GetInt("syringes") * 500));
+		bloodLevel = StartBloodLevel + PlayerPrefs.GetInt("syringes") * 500;
 		PlayerPrefs.SetInt("syringes", 0);
 
 		bloodLevelText.text = ((int)bloodLevel) + " ml";
@@ -383,7 +383,7 @@ public class GameManager : MonoBehaviour
 		int rewardMoney = 0;
 		if (gameIsFinish == false)
 		{
-			if (bloodLevel > (float)StartBloodLevel * 0.8f)
+			if (bloodLevel > StartBloodLevel * 0.8f)
 			{
 				CloseLvl(3);
 				WinStars[0].SetActive(true);
@@ -392,7 +392,7 @@ public class GameManager : MonoBehaviour
 				rewardMoney = 125 + 125 * PlayerPrefs.GetInt("levelCurrent");
 				PlayerPrefs.SetInt("money", totalMoney + rewardMoney);
 			} 
-			else if (bloodLevel > (float)StartBloodLevel * 0.4f)
+			else if (bloodLevel > StartBloodLevel * 0.4f)
 			{
 				CloseLvl(2);
 				WinStars[0].SetActive(true);
